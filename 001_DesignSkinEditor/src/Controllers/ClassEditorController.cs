@@ -214,9 +214,10 @@ namespace DesignSkinEditor.Controllers
             foreach (string sSel in SELECTOR)
             {
                 // A declaration is read only when ';' or a line break ends it, and the first match
-                // wins. For example, "font-size: 14px;" yields "14px" after trimming and
-                // lowercasing.
-                System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(string.Format("{0}\\s*:(.*?)[;\\r\\n]", sSel));
+                // of the whole property name wins, so "color" is not read out of
+                // "background-color". For example, "font-size: 14px;" yields "14px" after trimming
+                // and lowercasing.
+                System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(string.Format("(?<![\\w-]){0}\\s*:(.*?)[;\\r\\n]", sSel));
                 System.Text.RegularExpressions.Match m = reg.Match(CSSCode);
                 if (m.Success)
                 {

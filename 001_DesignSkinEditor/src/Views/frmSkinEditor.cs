@@ -44,8 +44,7 @@ namespace DesignSkinEditor.Views
             Settings st = Settings.GetInstance();
             this.lstSkinBrowse.Items.Clear();
 
-            // The root must end with a backslash. Folder names are derived by stripping this
-            // prefix, and later paths are built as root + folder.
+            // The root must end with a backslash: paths are built as root + folder.
             this._SkinsRootDirectory = st.ScriptsPath + @"\SKINS\";
 
             // Execution continues after the message. The missing folder then surfaces as
@@ -57,7 +56,7 @@ namespace DesignSkinEditor.Views
             {
                 foreach (string path in Directory.GetDirectories(this._SkinsRootDirectory))
                 {
-                    string skinName = path.Replace(this._SkinsRootDirectory, string.Empty);
+                    string skinName = Path.GetFileName(path);
 
                     // We will check if the directory with the file type is a temporary folder.
                     // If so, we will skip it, since only the skin with full qualification
@@ -431,7 +430,7 @@ namespace DesignSkinEditor.Views
 
             foreach (string dir in Directory.GetDirectories(ScriptsDirectory))
             {
-                string skinDirectory = dir.Replace(ScriptsDirectory, string.Empty);
+                string skinDirectory = Path.GetFileName(dir);
 
                 // Only tmp_ folders that also hold their matching script are deleted. Other
                 // folders under the root are never touched.

@@ -1,0 +1,277 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DesignSkinEditor.Controllers;
+using DesignSkinEditor.Models;
+using DesignSkinEditor.Views;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public class DesignSkinEditorTests : IDisposable
+    {
+        private readonly string _Scripts = Path.Combine(Path.GetTempPath(), "skins_" + Guid.NewGuid().ToString("N"));
+        private readonly string _Skins;
+
+        public DesignSkinEditorTests()
+        {
+            this._Skins = Path.Combine(this._Scripts, "SKINS");
+            Directory.CreateDirectory(this._Skins);
+            Settings st = Settings.GetInstance();
+            st.ScriptsPath = this._Scripts;
+            st.IsSameCssClasses = false;
+            st.IsBackupSkinBeforeDeletion = true;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(this._Scripts, true);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private ISkin SavedSkin(string name)
+        {
+            ISkin skin = SkinFactory.GetNewSkin();
+            skin.Name = name;
+            Assert.True(skin.Save());
+            return skin;
+        }
+
+        private string Picture()
+        {
+            string path = Path.Combine(this._Scripts, "pick.png");
+            using (Bitmap bmp = new Bitmap(4, 4))
+                bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            return path;
+        }
+
+        private frmSkinEditor EditorOn(string skinListEntry)
+        {
+            frmSkinEditor form = new frmSkinEditor();
+            form.Show();
+            ListBox list = Find<ListBox>(form, "lstSkinBrowse");
+            list.SelectedIndex = list.Items.IndexOf(skinListEntry);
+            return form;
+        }
+
+        [Fact]
+        public void ListsOnlyFoldersHoldingTheirScript()
+        {
+            this.SavedSkin("Dark_Blue");
+            Directory.CreateDirectory(Path.Combine(this._Skins, "NoScript"));
+
+            using (frmSkinEditor form = new frmSkinEditor())
+            {
+                ListBox list = Find<ListBox>(form, "lstSkinBrowse");
+                Assert.Equal(new object[] { "Dark Blue" }, list.Items.Cast<object>().ToArray());
+            }
+        }
+
+        [Fact]
+        public void SelectingASkinLoadsItsNameAndWritesThePreview()
+        {
+            this.SavedSkin("Dark_Blue");
+
+            using (frmSkinEditor form = this.EditorOn("Dark Blue"))
+            {
+                Assert.Equal("Dark Blue", Find<TextBox>(form, "txtSkinName").Text);
+                string preview = Directory.GetFiles(this._Skins, "preview.html", SearchOption.AllDirectories).Single();
+                Assert.Contains(".Dark_Blue_single_On", File.ReadAllText(preview));
+            }
+        }
+
+        [Fact]
+        public void PickedPictureIsCopiedAndSavedUnderItsStateName()
+        {
+            this.SavedSkin("Dark_Blue");
+
+            using (frmSkinEditor form = this.EditorOn("Dark Blue"))
+            {
+                ucSkinItemOption on = Find<ucSkinItemOption>(Find<ucSkinItem>(form, "Multiple"), "ItemOn");
+                on.ImagePath = this.Picture();
+                Find<CheckBox>(on, "chkImg").Checked = true;
+                Find<Button>(form, "btnSave").PerformClick();
+            }
+
+            string folder = Path.Combine(this._Skins, "Dark_Blue");
+            Assert.True(File.Exists(Path.Combine(folder, "CheckOn.png")));
+            Assert.Contains("\"DefinitionOn\":\"CheckOn.png\"", File.ReadAllText(Path.Combine(folder, "Dark_Blue.js")));
+            Assert.Contains("url('CheckOn.png')", File.ReadAllText(Path.Combine(folder, "Dark_Blue.css")));
+        }
+
+        [Fact]
+        public void ClassOfOneItemGoesToTheOtherWithSameCss()
+        {
+            this.SavedSkin("Dark_Blue");
+            Settings.GetInstance().IsSameCssClasses = true;
+
+            using (frmSkinEditor form = this.EditorOn("Dark Blue"))
+            {
+                ucSkinItemOption on = Find<ucSkinItemOption>(Find<ucSkinItem>(form, "Single"), "ItemOn");
+                Find<CheckBox>(on, "chkImg").Checked = true;
+                on.ClassDefinition = "color: Red;\r\n";
+                Find<CheckBox>(on, "chkClass").Checked = true;
+                Find<Button>(form, "btnSave").PerformClick();
+            }
+
+            ISkin saved = SkinFactory.GetSkin("Dark_Blue");
+            Assert.Equal("color: Red;\r\n", saved.Single.Class.DefinitionOn);
+            Assert.Equal("color: Red;\r\n", saved.Multiple.Class.DefinitionOn);
+        }
+
+        [Fact]
+        public void SavingUnderANewNameMovesTheSkin()
+        {
+            this.SavedSkin("Dark_Blue");
+
+            using (frmSkinEditor form = this.EditorOn("Dark Blue"))
+            {
+                Find<TextBox>(form, "txtSkinName").Text = "Ocean";
+                Find<Button>(form, "btnSave").PerformClick();
+                Assert.Equal(new object[] { "Ocean" }, Find<ListBox>(form, "lstSkinBrowse").Items.Cast<object>().ToArray());
+            }
+
+            Assert.False(Directory.Exists(Path.Combine(this._Skins, "Dark_Blue")));
+            Assert.Equal(new[] { "Ocean.css", "Ocean.js" },
+                         Directory.GetFiles(Path.Combine(this._Skins, "Ocean")).Select(Path.GetFileName).OrderBy(f => f).ToArray());
+        }
+
+        [Fact]
+        public void SavingOverAnotherSkinIsRefused()
+        {
+            this.SavedSkin("Dark_Blue");
+            ISkin other = this.SavedSkin("Ocean");
+
+            other.Name = "Dark_Blue";
+            Assert.False(other.Save());
+            Assert.Contains("already exists", other.LastException.Message);
+            Assert.True(Directory.Exists(Path.Combine(this._Skins, "Ocean")));
+        }
+
+        [Fact]
+        public void NewSkinIsListedAndSaved()
+        {
+            this.SavedSkin("New_Skin");
+
+            using (frmSkinEditor form = new frmSkinEditor())
+            {
+                form.Show();
+                Find<Button>(form, "btnAddNewSkin").PerformClick();
+                Assert.Equal("New Skin 2", Find<ListBox>(form, "lstSkinBrowse").SelectedItem);
+                Find<Button>(form, "btnSave").PerformClick();
+            }
+
+            Assert.True(File.Exists(Path.Combine(this._Skins, "New_Skin_2", "New_Skin_2.js")));
+        }
+
+        [Fact]
+        public void DeletingKeepsAZipBackupOnlyWhenSet()
+        {
+            ISkin kept = this.SavedSkin("Dark_Blue");
+            ISkin dropped = this.SavedSkin("Ocean");
+
+            Assert.True(kept.Delete());
+            Settings.GetInstance().IsBackupSkinBeforeDeletion = false;
+            Assert.True(dropped.Delete());
+
+            Assert.False(Directory.Exists(Path.Combine(this._Skins, "Dark_Blue")));
+            Assert.False(Directory.Exists(Path.Combine(this._Skins, "Ocean")));
+            Assert.False(File.Exists(Path.Combine(this._Skins, "Ocean.zip")));
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(this._Skins, "Dark_Blue.zip")))
+                Assert.Contains(zip.Entries, e => e.FullName == "Dark_Blue.js");
+        }
+
+        [Fact]
+        public void ScriptRoundTripKeepsOptionsAndPointsPicturesAtWorkingCopies()
+        {
+            ISkin skin = SkinFactory.GetNewSkin();
+            skin.Name = "Dark_Blue";
+            File.Copy(this.Picture(), skin.TempDirectory + "RadioOver.png");
+            skin.Single.Image.Over = true;
+            skin.Single.Image.DefinitionOver = "/elsewhere/pick.png";
+            skin.Multiple.Style.Press = true;
+            skin.Multiple.Style.DefinitionPress = "border: 1px \"solid\";";
+            Assert.True(skin.Save());
+
+            ISkin read = SkinFactory.GetSkin("Dark_Blue");
+            Assert.True(read.Single.Image.Over);
+            Assert.Equal(read.TempDirectory + "RadioOver.png", read.Single.Image.DefinitionOver);
+            Assert.True(File.Exists(read.Single.Image.DefinitionOver));
+            Assert.Equal("", read.Single.Image.DefinitionOn);
+            Assert.True(read.Multiple.Style.Press);
+            Assert.Equal("border: 1px \"solid\";", read.Multiple.Style.DefinitionPress);
+            Assert.Equal("Style", read.Multiple.Style.Name);
+        }
+
+        [Fact]
+        public void ClosingRemovesOnlyTemporarySkins()
+        {
+            this.SavedSkin("Dark_Blue");
+            Directory.CreateDirectory(Path.Combine(this._Skins, "tmp_notaskin"));
+
+            this.EditorOn("Dark Blue").Close();
+
+            Assert.Equal(new[] { "Dark_Blue", "tmp_notaskin" },
+                         Directory.GetDirectories(this._Skins).Select(Path.GetFileName).OrderBy(d => d).ToArray());
+        }
+
+        [Fact]
+        public void SettingsRefuseAMissingPathAndSaveTheRest()
+        {
+            SettingsController controller = new SettingsController();
+            Exception reported = null;
+            controller.OnException += ex => reported = ex;
+            controller.InitializeSettings();
+
+            controller.ScriptsPath = Path.Combine(this._Scripts, "missing");
+            controller.UseSameItemClasses = true;
+            controller.BackupSkinBeforeDeletion = false;
+
+            Assert.NotNull(reported);
+            Assert.Equal(this._Scripts, controller.ScriptsPath);
+            Assert.True(controller.Save());
+            Assert.True(Settings.GetInstance().IsSameCssClasses);
+            Assert.False(Settings.GetInstance().IsBackupSkinBeforeDeletion);
+        }
+
+        [Fact]
+        public void ClassEditorReadsEachDeclarationByItsOwnName()
+        {
+            ClassEditorController controller = new ClassEditorController();
+            controller.InitializeProperties("background-color: #FF0000;\r\ncolor: Blue;\r\nfont-size: 14px;\r\nfont-weight: bold;\r\ncursor: pointer;\r\ndirection: rtl;\r\n");
+
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), controller.BackColor.ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), controller.ForeColor.ToArgb());
+            Assert.Equal(14f, controller.Font.Size);
+            Assert.Equal(GraphicsUnit.Pixel, controller.Font.Unit);
+            Assert.True(controller.Font.Bold);
+            Assert.Equal(ClassEditorController.CSSCusors.Pointer, controller.Cursor);
+            Assert.Equal(RightToLeft.Yes, controller.RightToLeft);
+        }
+
+        [Fact]
+        public void ClassEditorWritesReplacesAndRemovesDeclarations()
+        {
+            using (frmClassEditor form = new frmClassEditor("background-color: White;\r\ncolor: Black;\r\n"))
+            {
+                ClassEditorController controller = (ClassEditorController)Find<PropertyGrid>(form, "propertyGrid").SelectedObject;
+
+                controller.ForeColor = Color.Red;
+                controller.Cursor = ClassEditorController.CSSCusors.Wait;
+                controller.Font = new Font(controller.Font, FontStyle.Underline | FontStyle.Strikeout);
+                Assert.Equal("background-color: White;\r\ncolor: Red;\r\ncursor: wait;\r\ntext-decoration: line-through underline;\r\n", form.GetCSSCode());
+
+                controller.Cursor = ClassEditorController.CSSCusors.None;
+                Assert.Equal("background-color: White;\r\ncolor: Red;\r\ntext-decoration: line-through underline;\r\n", form.GetCSSCode());
+            }
+        }
+    }
+}
