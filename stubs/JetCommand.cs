@@ -1,8 +1,10 @@
 // Stand-in for the Jet/ACE OLE DB provider: commands run on SQLite and answer as Jet does, with
-// whole numbers as Int32 (Jet's Long, and Count(*)).
+// whole numbers as Int32 (Jet's Long, and Count(*)). Jet's date literals #yyyy-MM-dd HH:mm:ss# are
+// compared with dates as SQLite holds them, text of the same form.
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace JetOleDbStandIn
@@ -18,7 +20,11 @@ namespace JetOleDbStandIn
 			this._inner = connection.Inner.CreateCommand();
 		}
 
-		public override string CommandText { get { return this._inner.CommandText; } set { this._inner.CommandText = value; } }
+		public override string CommandText
+		{
+			get { return this._inner.CommandText; }
+			set { this._inner.CommandText = Regex.Replace(value, @"#(\d{4}-\d\d-\d\d \d\d:\d\d:\d\d)#", "'$1'"); }
+		}
 		public override int CommandTimeout { get; set; }
 		public override CommandType CommandType { get; set; }
 		public override UpdateRowSource UpdatedRowSource { get; set; }

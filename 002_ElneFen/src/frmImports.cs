@@ -102,7 +102,7 @@ namespace ElneFen
 			// Positions are computed here, after TranslateForm, so they follow the width of the
 			// translated labels.
 			this.txtFilePath.Left = this.lblDbPath.Left + lblDbPath.Width + 10;
-			this.txtFilePath.Width = this.cmbDelimit.Width - (this.txtFilePath.Left + 50);
+			this.txtFilePath.Width = this.cmbDelimit.Left - (this.txtFilePath.Left + 50);
 
 			this.lblDivide.Left = this.lnkCheck.Width + 5;
 			this.lnkUncheck.Left = this.lblDivide.Left + this.lblDivide.Width + 5;
@@ -521,7 +521,7 @@ namespace ElneFen
 		private void UpdateFieldStatus()
 		{
 			var cnt = this.GetSelectedCount();
-			var tot = this.cmbTelephone.Items.Count;
+			var tot = this.lstFields.Rows.Count;
 			this.lblFieldCount.Text = string.Format("{0}/{1}", cnt, tot) + Translations.t("MsgFields");
 		}
 
