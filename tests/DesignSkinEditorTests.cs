@@ -21,6 +21,7 @@ namespace Tests
         {
             this._Skins = Path.Combine(this._Scripts, "SKINS");
             Directory.CreateDirectory(this._Skins);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this._Scripts);
             Settings st = Settings.GetInstance();
             st.ScriptsPath = this._Scripts;
             st.IsSameCssClasses = false;
@@ -29,6 +30,7 @@ namespace Tests
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             Directory.Delete(this._Scripts, true);
         }
 

@@ -24,6 +24,7 @@ namespace Tests
 
 		public void Dispose()
 		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
 			Directory.Delete(this._Folder, true);
 		}
 

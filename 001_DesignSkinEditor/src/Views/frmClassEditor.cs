@@ -1,28 +1,22 @@
-using System;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
+using DesignSkinEditor.Controllers;
 
 namespace DesignSkinEditor.Views
 {
-    public partial class frmClassEditor : Form
+    public class frmClassEditor : frmPropertyEditor
     {
+        private readonly ClassEditorController _Controller = new ClassEditorController();
         private string _CSS;
 
         public frmClassEditor(string css)
         {
-            InitializeComponent();
-            this.WasCancelled = true;
+            this.Text = "CSS class";
             this._CSS = css;
 
-            this.classEditorController.InitializeProperties(css);
-            this.classEditorController.OnPropertyChanged += new Controllers.ClassEditorController.PropertyChanged(classEditorController_OnPropertyChanged);
-            this.propertyGrid.SelectedObject = this.classEditorController;
+            this._Controller.InitializeProperties(css);
+            this._Controller.OnPropertyChanged += new ClassEditorController.PropertyChanged(classEditorController_OnPropertyChanged);
+            this.propertyGrid.SelectedObject = this._Controller;
         }
-
-        /// <summary>
-        /// False only after OK.
-        /// </summary>
-        public bool WasCancelled { get; private set; }
 
         public string GetCSSCode()
         {
@@ -39,17 +33,6 @@ namespace DesignSkinEditor.Views
             Regex reg = new Regex("(?<![\\w-])" + CSSPropertyName + "\\s*:[^;\\r\\n]*;?[ \\t]*(\\r?\\n)?");
 
             this._CSS = reg.IsMatch(this._CSS) ? reg.Replace(this._CSS, declaration, 1) : this._CSS + declaration;
-        }
-
-        private void btnOK_Click(object sender, EventArgs e)
-        {
-            this.WasCancelled = false;
-            this.Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
     }
 }

@@ -1,46 +1,37 @@
 using System;
 using System.Windows.Forms;
+using DesignSkinEditor.Controllers;
 
 namespace DesignSkinEditor.Views
 {
-    public partial class frmSettings : Form
+    public class frmSettings : frmPropertyEditor
     {
+        private readonly SettingsController _Controller = new SettingsController();
+
         public frmSettings()
         {
-            InitializeComponent();
-            this.WasCancelled = true;
-
-            this.settingsController.OnException += new Controllers.SettingsController.ExceptionEventHandler(settingsController_OnException);
-            this.settingsController.InitializeSettings();
-            this.propertyGrid.SelectedObject = this.settingsController;
+            this.Text = "Settings";
+            this._Controller.OnException += new SettingsController.ExceptionEventHandler(settingsController_OnException);
+            this._Controller.InitializeSettings();
+            this.propertyGrid.SelectedObject = this._Controller;
         }
-
-        /// <summary>
-        /// False only after the settings were saved with OK.
-        /// </summary>
-        public bool WasCancelled { get; private set; }
 
         void settingsController_OnException(Exception ex)
         {
             MessageBox.Show(ex.Message, "Settings", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Saves the settings; a failure is shown and keeps the dialog open.
+        /// </summary>
+        protected override bool Accept()
         {
-            if (!this.settingsController.Save())
-            {
-                MessageBox.Show(this.settingsController.GetLastException().Message, "Cannot save the settings",
-                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
+            if (this._Controller.Save())
+                return true;
 
-            this.WasCancelled = false;
-            this.Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
+            MessageBox.Show(this._Controller.GetLastException().Message, "Cannot save the settings",
+                            MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
         }
     }
 }

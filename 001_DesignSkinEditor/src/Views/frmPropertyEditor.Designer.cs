@@ -1,6 +1,6 @@
 namespace DesignSkinEditor.Views
 {
-    partial class frmClassEditor
+    partial class frmPropertyEditor
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -17,8 +17,6 @@ namespace DesignSkinEditor.Views
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.classEditorController = new DesignSkinEditor.Controllers.ClassEditorController(this.components);
             this.propertyGrid = new System.Windows.Forms.PropertyGrid();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
@@ -56,7 +54,7 @@ namespace DesignSkinEditor.Views
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // frmClassEditor
+            // frmSettings
             // 
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -67,17 +65,15 @@ namespace DesignSkinEditor.Views
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.propertyGrid);
             this.MinimizeBox = false;
-            this.Name = "frmClassEditor";
+            this.Name = "frmPropertyEditor";
             this.ShowInTaskbar = false;
-            this.Text = "CSS class";
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-        private DesignSkinEditor.Controllers.ClassEditorController classEditorController;
-        private System.Windows.Forms.PropertyGrid propertyGrid;
+        protected System.Windows.Forms.PropertyGrid propertyGrid;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }
