@@ -194,14 +194,18 @@ namespace ElneFen.SyvonixDAL
 		}
 
 		/// <summary>
+		/// The .NET type of each eFieldType, in its order.
+		/// </summary>
+		private static readonly Type[] ClrTypes = { typeof(int), typeof(double), typeof(bool), typeof(string), typeof(string), typeof(DateTime) };
+
+		/// <summary>
 		/// A value as the list field's type; DBNull when it is empty or cannot be converted.
 		/// </summary>
 		public static object ToFieldType(object value, eFieldType type)
 		{
-			var types = new[] { typeof(int), typeof(double), typeof(bool), typeof(string), typeof(string), typeof(DateTime) };
 			try
 			{
-				return value == null || value == DBNull.Value ? DBNull.Value : Convert.ChangeType(value, types[(int)type], CultureInfo.InvariantCulture);
+				return value == null || value == DBNull.Value ? DBNull.Value : Convert.ChangeType(value, ClrTypes[(int)type], CultureInfo.InvariantCulture);
 			}
 			catch (Exception)
 			{

@@ -101,9 +101,7 @@ namespace SqlConditionBuilder
 				var field = this._table.Fields[c.Field.Text];
 				bool differs = c.Compare.SelectedIndex == 1;
 				string name = "[" + field.Name + "]";
-				bool numeric = field.Type == eFieldType.Long || field.Type == eFieldType.Double;
-				var literals = (numeric ? c.Values.Split(',') : new[] { c.Values })
-					.Select(v => Literal(v.Trim(), field.Type) ?? Quote(v.Trim())).ToArray();
+				var literals = Parts(c.Values, field.Type).Select(v => Literal(v, field.Type) ?? Quote(v)).ToArray();
 
 				if (c.Values.Trim().Equals("NULL", StringComparison.OrdinalIgnoreCase))
 					sql.Append(name + (differs ? " IS NOT NULL" : " IS NULL"));
@@ -143,6 +141,15 @@ namespace SqlConditionBuilder
 			}
 		}
 
+		/// <summary>
+		/// The values of a condition: numbers may be several, separated by commas; any other value is one.
+		/// </summary>
+		private static IEnumerable<string> Parts(string values, eFieldType type)
+		{
+			bool numeric = type == eFieldType.Long || type == eFieldType.Double;
+			return (numeric ? values.Split(',') : new[] { values }).Select(v => v.Trim());
+		}
+
 		private static string Quote(string value)
 		{
 			return "'" + value.Replace("'", "''") + "'";
@@ -177,9 +184,8 @@ namespace SqlConditionBuilder
 				if (result.ReturnCode != DialogResult.OK)
 					return;
 				string value = result.Text.Trim();
-				bool numeric = e.CurrentField.Type == eFieldType.Long || e.CurrentField.Type == eFieldType.Double;
 				if (!value.Equals("NULL", StringComparison.OrdinalIgnoreCase) &&
-				    (numeric ? value.Split(',') : new[] { value }).Any(v => Literal(v.Trim(), e.CurrentField.Type) == null))
+				    Parts(value, e.CurrentField.Type).Any(v => Literal(v, e.CurrentField.Type) == null))
 				{
 					MessageBox.Show("'" + value + "' is not a value of type " + e.CurrentField.Type + ".", "Condition", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
