@@ -159,6 +159,39 @@ namespace Tests
         }
 
         [Fact]
+        public void RemovingAfterARefusedRenameDeletesOnlyTheSkinsOwnFolder()
+        {
+            ISkin skin = this.SavedSkin("Dark_Blue");
+            this.SavedSkin("Ocean");
+
+            skin.Name = "Ocean";
+            Assert.False(skin.Save());
+            Assert.True(skin.Delete());
+
+            Assert.False(Directory.Exists(Path.Combine(this._Skins, "Dark_Blue")));
+            Assert.True(File.Exists(Path.Combine(this._Skins, "Dark_Blue.zip")));
+            Assert.False(File.Exists(Path.Combine(this._Skins, "Ocean.zip")));
+            Assert.Equal(new[] { "Ocean.css", "Ocean.js" },
+                         Directory.GetFiles(Path.Combine(this._Skins, "Ocean")).Select(Path.GetFileName).OrderBy(f => f).ToArray());
+        }
+
+        [Fact]
+        public void SkinIsSavedInTheScriptsFolderItWasReadFrom()
+        {
+            this.SavedSkin("Dark_Blue");
+            ISkin skin = SkinFactory.GetSkin("Dark_Blue");
+            string other = Path.Combine(this._Scripts, "Other");
+            Settings.GetInstance().ScriptsPath = other;
+
+            skin.Single.Style.Enable = true;
+            skin.Single.Style.DefinitionOn = "color: Red;";
+            Assert.True(skin.Save());
+
+            Assert.Contains("color: Red;", File.ReadAllText(Path.Combine(this._Skins, "Dark_Blue", "Dark_Blue.js")));
+            Assert.False(Directory.Exists(Path.Combine(other, "SKINS", "Dark_Blue")));
+        }
+
+        [Fact]
         public void NewSkinIsListedAndSaved()
         {
             this.SavedSkin("New_Skin");

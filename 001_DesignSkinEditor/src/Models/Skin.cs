@@ -16,6 +16,10 @@ namespace DesignSkinEditor.Models
         /// The folder the skin stands in on disk; null until it is saved.
         /// </summary>
         private string _SavedName;
+        /// <summary>
+        /// The SKINS folder the skin was read from or created in, where it is saved and removed.
+        /// </summary>
+        private readonly string _RootDirectory = RootDirectory;
         private readonly string _TempName = "tmp_" + Guid.NewGuid().ToString("N");
 
         public Skin(string Name)
@@ -102,13 +106,13 @@ namespace DesignSkinEditor.Models
         {
             try
             {
-                string folder = RootDirectory + this.Name;
+                string folder = this._RootDirectory + this.Name;
                 if (this._SavedName != this.Name && Directory.Exists(folder))
                     throw new IOException("The skin '" + this.Name.Replace("_", " ") + "' already exists");
 
-                if (this._SavedName != null && this._SavedName != this.Name && Directory.Exists(RootDirectory + this._SavedName))
+                if (this._SavedName != null && this._SavedName != this.Name && Directory.Exists(this._RootDirectory + this._SavedName))
                 {
-                    Directory.Move(RootDirectory + this._SavedName, folder);
+                    Directory.Move(this._RootDirectory + this._SavedName, folder);
                     File.Delete(folder + @"\" + this._SavedName + ".js");
                     File.Delete(folder + @"\" + this._SavedName + ".css");
                 }
@@ -130,14 +134,15 @@ namespace DesignSkinEditor.Models
         }
 
         /// <summary>
-        /// Removes the skin's folder, after a zip backup SKINS\{Name}.zip when the settings ask for one.
+        /// Removes the folder the skin was last read or saved under, after a zip backup of it beside
+        /// the folder when the settings ask for one. A skin never saved has nothing to remove.
         /// </summary>
         public bool Delete()
         {
             try
             {
-                string folder = RootDirectory + this.Name;
-                if (!Directory.Exists(folder))
+                string folder = this._RootDirectory + this._SavedName;
+                if (this._SavedName == null || !Directory.Exists(folder))
                     return true;
 
                 if (Settings.GetInstance().IsBackupSkinBeforeDeletion)

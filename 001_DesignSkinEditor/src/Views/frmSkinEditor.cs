@@ -99,12 +99,7 @@ namespace DesignSkinEditor.Views
             // A cleared selection empties the editor and the preview and leaves nothing pending.
             if (this.lstSkinBrowse.SelectedIndex == -1)
             {
-                this.txtSkinName.Text = string.Empty;
-                this._wasChanged = false;
-                this.EnableMainPanel(false);
-
-                this.preview.Navigate("about:blank");
-
+                this.ClearEditor();
                 return;
             }
 
@@ -421,6 +416,15 @@ namespace DesignSkinEditor.Views
             }
         }
 
+        private void ClearEditor()
+        {
+            this.txtSkinName.Text = string.Empty;
+            this._wasChanged = false;
+            this.EnableMainPanel(false);
+
+            this.preview.Navigate("about:blank");
+        }
+
         private void CleanTemporaryFiles()
         {
             string ScriptsDirectory = Settings.GetInstance().ScriptsPath + @"\SKINS\";
@@ -488,10 +492,12 @@ namespace DesignSkinEditor.Views
 
             // Only skins that already have a folder on disk ask for confirmation. An unsaved new
             // skin is removed without a prompt.
-            if (Directory.Exists(Settings.GetInstance().ScriptsPath + @"\SKINS\" + this._CurrentSkin.Name))
+            // The selected entry names the folder the skin stands in, even after a refused rename.
+            string skinName = this.lstSkinBrowse.Items[this._LastSelectedIndex].ToString();
+            if (Directory.Exists(this._SkinsRootDirectory + skinName.Replace(" ", "_")))
             {
                 if (MessageBox.Show(string.Format("Do you really want to remove the skin '{0}'?\r\nTHIS OPERATION IS IRREVERSIBLE",
-                                                  this._CurrentSkin.Name.Replace("_", " ")), "Confirm",
+                                                  skinName), "Confirm",
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     return;
             }
@@ -523,6 +529,9 @@ namespace DesignSkinEditor.Views
             // called, we have to clean up the last selected index manually
             if (this._LastSelectedIndex != -1)
                 this._LastSelectedIndex = -1;
+
+            // Likewise the editor is left as the handler leaves a cleared selection.
+            this.ClearEditor();
         }
 
         private void btnSettings_Click(object sender, EventArgs e)
