@@ -120,6 +120,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ClickedBoxIsCountedAtOnce()
+		{
+			string csv = this.Csv("contacts.csv", "Name;Phone\nAnn;612345678\n");
+
+			using (var form = new frmImports(csv))
+			{
+				form.Show();
+				var grid = Find<DataGridView>(form, "lstFields");
+				grid.CurrentCell = grid[0, 1];
+				grid.BeginEdit(false);
+				((DataGridViewCheckBoxCell)grid.CurrentCell).EditingCellFormattedValue = false;
+				grid.NotifyCurrentCellDirty(true);
+				Call(form, "lstFields_CellMouseUp");
+				Assert.Equal("1/2 fields", Find<Label>(form, "lblFieldCount").Text);
+			}
+		}
+
+		[Fact]
 		public void UnsupportedFileIsRefused()
 		{
 			string file = this.Csv("notes.txt", "hello");
@@ -188,6 +206,27 @@ namespace Tests
 				var doc = new XmlDocument();
 				doc.Load(Path.Combine(this._Folder, "ElneFen", "ListerPredefinedExport.xml"));
 				Assert.Equal(new[] { "Success", "No success" }, doc.DocumentElement.ChildNodes.Cast<XmlNode>().Select(n => n.Attributes["Name"].Value));
+			}
+		}
+
+		[Fact]
+		public void SavedPredefinedExportComesBackWithItsNewConditions()
+		{
+			this.Csv("contacts.csv", "Name;Phone;Mail\nAnn;612345678;ann@example.com\n");
+
+			using (var form = new FrmExports(this.List()))
+			{
+				form.Show();
+				var predefined = Find<ComboBox>(form, "cmbPredefinedExport");
+				var builder = Find<SqlConditionBuilder.SqlConditionBuilder>(form, "SqlBuilder");
+				predefined.SelectedIndex = 1;
+				builder.Controls.OfType<Button>().Single(b => b.Text == "+").PerformClick();
+				string saved = builder.GetSQLSelect();
+				Find<Button>(form, "btnSave").PerformClick();
+
+				predefined.SelectedIndex = 0;
+				predefined.SelectedIndex = 1;
+				Assert.Equal(saved, builder.GetSQLSelect());
 			}
 		}
 

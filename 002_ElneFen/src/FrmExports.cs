@@ -134,6 +134,8 @@ namespace ElneFen
                 {
                     doc.LoadXml(sql);
                     _library[cmbPredefinedExport.SelectedIndex] = new ComboBoxItem(doc.DocumentElement, cmbPredefinedExport.Text);
+                    // The combo's item is replaced too, since the selection handler reads its conditions.
+                    cmbPredefinedExport.Items[cmbPredefinedExport.SelectedIndex] = _library[cmbPredefinedExport.SelectedIndex];
                 }
 
             }

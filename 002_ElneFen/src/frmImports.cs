@@ -569,6 +569,8 @@ namespace ElneFen
 
 		private void lstFields_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
 		{
+			// A click on a check box is committed first, so the count includes it.
+			this.lstFields.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			this.UpdateFieldStatus();
 		}
 
