@@ -118,9 +118,14 @@ namespace Tests
             using (frmSkinEditor form = this.EditorOn("Dark Blue"))
             {
                 ucSkinItemOption on = Find<ucSkinItemOption>(Find<ucSkinItem>(form, "Single"), "ItemOn");
+                CheckBox multipleImg = Find<CheckBox>(Find<ucSkinItemOption>(Find<ucSkinItem>(form, "Multiple"), "ItemOn"), "chkImg");
+                multipleImg.Checked = true;
                 Find<CheckBox>(on, "chkImg").Checked = true;
                 on.ClassDefinition = "color: Red;\r\n";
                 Find<CheckBox>(on, "chkClass").Checked = true;
+                // A later change on the other item keeps the copied class.
+                multipleImg.Checked = false;
+                multipleImg.Checked = true;
                 Find<Button>(form, "btnSave").PerformClick();
             }
 

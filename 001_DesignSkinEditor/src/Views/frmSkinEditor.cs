@@ -42,6 +42,8 @@ namespace DesignSkinEditor.Views
         {
             this.EnableMainPanel(false);
             Settings st = Settings.GetInstance();
+            // No index into the old list is kept; a pending change waits for the next prompt.
+            this._LastSelectedIndex = -1;
             this.lstSkinBrowse.Items.Clear();
 
             // The root must end with a backslash: paths are built as root + folder.
@@ -152,15 +154,15 @@ namespace DesignSkinEditor.Views
                 {
                     // If the user cancels or the save fails, the list goes back to the skin still
                     // being edited. The flag stops that reselection from running this validation
-                    // again.
-                    this._PreventCyclicalCalls = true;
+                    // again; a selection that does not move raises no event, so it sets no flag.
+                    this._PreventCyclicalCalls = this.lstSkinBrowse.SelectedIndex != this._LastSelectedIndex;
                     this.lstSkinBrowse.SelectedIndex = this._LastSelectedIndex;
                     return false;
                 }
 
                 if (res == DialogResult.Yes && !this.Save())
                 {
-                    this._PreventCyclicalCalls = true;
+                    this._PreventCyclicalCalls = this.lstSkinBrowse.SelectedIndex != this._LastSelectedIndex;
                     this.lstSkinBrowse.SelectedIndex = this._LastSelectedIndex;
                     return false;
                 }
@@ -293,62 +295,57 @@ namespace DesignSkinEditor.Views
 
         private void CopyClassFromSingle(object sender, ucSkinItem.SkinItemEventArgs e)
         {
-            // The sender is the control that raised the event. The other item is changed only in
-            // the model here.
-            ucSkinItem parentControl = (ucSkinItem)sender;
-
+            // The other item's control gets the copy too, so a later change there keeps it.
             if (e.OptionName == "On")
             {
                 this._CurrentSkin.Multiple.Class.DefinitionOn = this._CurrentSkin.Single.Class.DefinitionOn;
 
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionOn);
+                this.Multiple.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionOn);
             }
             else if (e.OptionName == "Off")
             {
                 this._CurrentSkin.Multiple.Class.DefinitionOff = this._CurrentSkin.Single.Class.DefinitionOff;
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionOff);
+                this.Multiple.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionOff);
             }
             else if (e.OptionName == "Over")
             {
                 this._CurrentSkin.Multiple.Class.DefinitionOver = this._CurrentSkin.Single.Class.DefinitionOver;
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionOver);
+                this.Multiple.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionOver);
             }
             else if (e.OptionName == "Press")
             {
                 this._CurrentSkin.Multiple.Class.DefinitionPress = this._CurrentSkin.Single.Class.DefinitionPress;
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionPress);
+                this.Multiple.SetClassDefinition(e.OptionName, this._CurrentSkin.Single.Class.DefinitionPress);
             }
         }
 
         private void CopyClassFromMultiple(object sender, ucSkinItem.SkinItemEventArgs e)
         {
-            ucSkinItem parentControl = (ucSkinItem)sender;
-
             if (e.OptionName == "On")
             {
                 this._CurrentSkin.Single.Class.DefinitionOn = this._CurrentSkin.Multiple.Class.DefinitionOn;
 
-                //// Refresh the Multiple skin item
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionOn);
+                //// Refresh the Single skin item
+                this.Single.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionOn);
             }
             else if (e.OptionName == "Off")
             {
                 this._CurrentSkin.Single.Class.DefinitionOff = this._CurrentSkin.Multiple.Class.DefinitionOff;
-                //// Refresh the Multiple skin item
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionOff);
+                //// Refresh the Single skin item
+                this.Single.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionOff);
             }
             else if (e.OptionName == "Over")
             {
                 this._CurrentSkin.Single.Class.DefinitionOver = this._CurrentSkin.Multiple.Class.DefinitionOver;
-                //// Refresh the Multiple skin item
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionOver);
+                //// Refresh the Single skin item
+                this.Single.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionOver);
             }
             else if (e.OptionName == "Press")
             {
                 this._CurrentSkin.Single.Class.DefinitionPress = this._CurrentSkin.Multiple.Class.DefinitionPress;
 
-                ////// Refresh the Multiple skin item
-                parentControl.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionPress);
+                ////// Refresh the Single skin item
+                this.Single.SetClassDefinition(e.OptionName, this._CurrentSkin.Multiple.Class.DefinitionPress);
             }
         }
 
@@ -382,9 +379,10 @@ namespace DesignSkinEditor.Views
             {
                 this._wasChanged = false;
                 this.btnSave.Enabled = false;
-                // This relies on _LastSelectedIndex pointing at the entry being edited. The list
-                // keeps the name with spaces, as typed.
-                this.lstSkinBrowse.Items[this._LastSelectedIndex] = this.txtSkinName.Text;
+                // The entry being edited keeps the name with spaces, as typed. A skin left pending
+                // from a list that was rebuilt has no entry.
+                if (this._LastSelectedIndex != -1)
+                    this.lstSkinBrowse.Items[this._LastSelectedIndex] = this.txtSkinName.Text;
             }
 
             if (this._closeAfterSave && success)
