@@ -55,6 +55,24 @@ namespace Tests
             return path;
         }
 
+        /// <summary>
+        /// Answers the next modal dialog with this title from a timer that runs inside its message
+        /// loop, as a user would.
+        /// </summary>
+        private static void OnDialog(string title, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 20 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == title);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
         private frmSkinEditor EditorOn(string skinListEntry)
         {
             frmSkinEditor form = new frmSkinEditor();
@@ -132,6 +150,47 @@ namespace Tests
             ISkin saved = SkinFactory.GetSkin("Dark_Blue");
             Assert.Equal("color: Red;\r\n", saved.Single.Class.DefinitionOn);
             Assert.Equal("color: Red;\r\n", saved.Multiple.Class.DefinitionOn);
+        }
+
+        [Fact]
+        public void CancelledSavePromptKeepsTheListAndEditorTogether()
+        {
+            this.SavedSkin("Dark_Blue");
+            this.SavedSkin("Ocean");
+            string other = Path.Combine(this._Scripts, "Other");
+            Settings.GetInstance().ScriptsPath = other;
+            this.SavedSkin("Sand");
+            Settings.GetInstance().ScriptsPath = this._Scripts;
+
+            using (frmSkinEditor form = this.EditorOn("Dark Blue"))
+            {
+                ListBox list = Find<ListBox>(form, "lstSkinBrowse");
+                TextBox name = Find<TextBox>(form, "txtSkinName");
+
+                // Cancel at Add moves no selection, so the next click still asks and loads its skin.
+                name.Text = "Changed";
+                OnDialog("Confirm", dialog => dialog.DialogResult = DialogResult.Cancel);
+                Find<Button>(form, "btnAddNewSkin").PerformClick();
+                OnDialog("Confirm", dialog => dialog.DialogResult = DialogResult.No);
+                list.SelectedIndex = list.Items.IndexOf("Ocean");
+                Assert.Equal("Ocean", name.Text);
+
+                // Cancel after a path change keeps the pending skin; it is saved later into no row of the rebuilt list.
+                name.Text = "Changed";
+                OnDialog("Settings", dialog =>
+                {
+                    ((SettingsController)Find<PropertyGrid>(dialog, "propertyGrid").SelectedObject).ScriptsPath = other;
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                OnDialog("Confirm", dialog => dialog.DialogResult = DialogResult.Cancel);
+                Find<Button>(form, "btnSettings").PerformClick();
+                OnDialog("Confirm", dialog => dialog.DialogResult = DialogResult.Yes);
+                list.SelectedIndex = 0;
+                Assert.Equal(new object[] { "Sand" }, list.Items.Cast<object>().ToArray());
+                Assert.Equal("Sand", name.Text);
+            }
+
+            Assert.True(File.Exists(Path.Combine(this._Skins, "Changed", "Changed.js")));
         }
 
         [Fact]
@@ -295,6 +354,13 @@ namespace Tests
             Assert.True(controller.Font.Bold);
             Assert.Equal(ClassEditorController.CSSCusors.Pointer, controller.Cursor);
             Assert.Equal(RightToLeft.Yes, controller.RightToLeft);
+
+            // A fraction, as the Font setter writes it, is read back whole; a keyword keeps the size.
+            controller.InitializeProperties("font-size: 10.5px;\r\n");
+            Assert.Equal(10.5f, controller.Font.Size);
+            Assert.Equal(GraphicsUnit.Pixel, controller.Font.Unit);
+            controller.InitializeProperties("font-size: medium;\r\n");
+            Assert.Equal(10.5f, controller.Font.Size);
         }
 
         [Fact]

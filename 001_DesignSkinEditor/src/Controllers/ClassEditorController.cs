@@ -252,10 +252,14 @@ namespace DesignSkinEditor.Controllers
                             break;
 
                         case CSSSelector.FONT_SIZE:
-                            // Only the first run of digits counts, so "14px" gives size 14 in
-                            // Pixel units.
-                            nFontSize = ExtractNumber(sProp);
-                            nFontUnit = GetUnit(sProp);
+                            // Only the first number counts, so "14px" gives size 14 in Pixel
+                            // units. A keyword with no number, such as "medium", keeps the current
+                            // size and unit.
+                            if (ExtractNumber(sProp) > 0)
+                            {
+                                nFontSize = ExtractNumber(sProp);
+                                nFontUnit = GetUnit(sProp);
+                            }
                             break;
 
                         case CSSSelector.FONT_STYLE:
@@ -274,35 +278,37 @@ namespace DesignSkinEditor.Controllers
                 }
             }
 
-            //final font
-            Font fFinal = new Font(sFontName, nFontSize, FontStyle.Regular, nFontUnit);
-            // Styles are added one at a time, and each new Font keeps the family, size and unit of
-            // the one before.
+            // The styles are gathered first, so only the final Font is made, and the one it replaces
+            // is released.
+            FontStyle style = FontStyle.Regular;
             if (bFontWeight)
-                fFinal = new Font(fFinal, fFinal.Style | FontStyle.Bold);
+                style |= FontStyle.Bold;
 
             if (bFontStyle)
-                fFinal = new Font(fFinal, fFinal.Style | FontStyle.Italic);
+                style |= FontStyle.Italic;
 
             if (bUnderline)
-                fFinal = new Font(fFinal, fFinal.Style | FontStyle.Underline);
+                style |= FontStyle.Underline;
 
             if (bStrikeOut)
-                fFinal = new Font(fFinal, fFinal.Style | FontStyle.Strikeout);
+                style |= FontStyle.Strikeout;
 
+            //final font
+            Font fFinal = new Font(sFontName, nFontSize, style, nFontUnit);
+            this._Font.Dispose();
             this._Font = fFinal;
         }
 
         private float ExtractNumber(string Text)
         {
-            // Text with no digits yields 0.
+            // Text with no digits yields 0. A fraction is read with a dot, as the Font setter writes it.
             float nFontSize = 0;
-            System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"([0-9]+)");
+            System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"([0-9]+(\.[0-9]+)?)");
             System.Text.RegularExpressions.Match m = reg.Match(Text);
 
             if (m.Success)
             {
-                float.TryParse(m.Groups[1].Value, out nFontSize);
+                float.TryParse(m.Groups[1].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nFontSize);
                 return nFontSize;
             }
             else
@@ -310,12 +316,12 @@ namespace DesignSkinEditor.Controllers
         }
 
         /// <summary>
-        /// Whatever follows the leading digits must be exactly one of the four units; anything else
+        /// Whatever follows the leading number must be exactly one of the four units; anything else
         /// gives Point.
         /// </summary>
         private GraphicsUnit GetUnit(string Text)
         {
-            System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("[0-9]*(.*)");
+            System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("[0-9.]*(.*)");
             System.Text.RegularExpressions.Match m = reg.Match(Text);
 
             if (m.Success)

@@ -256,11 +256,14 @@ namespace DesignSkinEditor.Views
 
             try
             {
-                // Overwrites an earlier picture for the same state. A failed copy is ignored, and
-                // the caller still raises OnSkinChanged.
+                // Overwrites an earlier picture for the same state. A failed copy is shown, and the
+                // caller still raises OnSkinChanged.
                 File.Copy(ImagePath, TargetImg, true);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Cannot copy the picture", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         #endregion

@@ -163,6 +163,8 @@ namespace DesignSkinEditor.Views
         {
             frmClassEditor frm = new frmClassEditor(this._ClassDef);
             frm.ShowDialog();
+            // The result is kept in fields, which stay readable once the dialog is released.
+            frm.Dispose();
 
             if (frm.WasCancelled)
                 return;
