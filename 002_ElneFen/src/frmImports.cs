@@ -141,6 +141,7 @@ namespace ElneFen
 			{
 				MessageBox.Show(Translations.t("ErrCnxStringEmpty"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				this.Close();
+				return;
 			}
 			this.LoadTables();
 		}
@@ -752,14 +753,17 @@ namespace ElneFen
 					hash.Add(r.Cells[this.colFieldName.Index].Value.ToString(), r.Cells[this.colMatchField.Index].Value.ToString());
 			}
 
+			// The list belongs to the caller, so the handler is removed again once the merge ends.
 			this._list.Progress += this.Lst_Progress;
 			if (this._list.MergeList(this._strConnectionString, this.cmbSchema.SelectedItem.ToString(), hash, false) == false)
 			{
+				this._list.Progress -= this.Lst_Progress;
 				MessageBox.Show(Translations.t("ErrDuringImport") + this._list.LastException.Message, Translations.t("TitleErrDuringImport"),
 					MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				this.EndImport();
 				return;
 			}
+			this._list.Progress -= this.Lst_Progress;
 			this.EndImport();
 			this.DialogResult = DialogResult.OK;
 			this.WasModified = true;
