@@ -255,9 +255,10 @@ namespace DesignSkinEditor.Controllers
                             // Only the first number counts, so "14px" gives size 14 in Pixel
                             // units. A keyword with no number, such as "medium", keeps the current
                             // size and unit.
-                            if (ExtractNumber(sProp) > 0)
+                            float nSize = ExtractNumber(sProp);
+                            if (nSize > 0)
                             {
-                                nFontSize = ExtractNumber(sProp);
+                                nFontSize = nSize;
                                 nFontUnit = GetUnit(sProp);
                             }
                             break;
