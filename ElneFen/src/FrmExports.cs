@@ -50,14 +50,11 @@ namespace ElneFen
             string fileLocation = Path.Combine(Locations.GetConfigurableSettingsFolderPath(), LibraryFileName);
             if (!File.Exists(fileLocation))
             {
-                var t1 = Translations.t("ItemNeverCall");
-                var t2 = Translations.t("ItemNoSuccess");
-                var t3 = Translations.t("ItemSuccess");
-                // Arguments map as {0} root element, {3} ItemSuccess, {4} ItemNeverCall and {5}
+                // Arguments map as {0} root element, {1} ItemSuccess, {2} ItemNeverCall and {3}
                 // ItemNoSuccess, so the default filters are written in the order never called,
                 // success, no success.
                 var xml = String.Format("<{0}>" +
-                                    "<SQLConditions Name=\"{4}\">" +
+                                    "<SQLConditions Name=\"{2}\">" +
                                     "<Conditions>" +
                                     "<Condition>" +
                                     "<Field Name=\"AskLastTelephonyResult\" Compare=\"0\" Value=\"NULL\" Display=\"NULL\" />" +
@@ -72,30 +69,31 @@ namespace ElneFen
                                     "</Condition>" +
                                     "</Conditions>" +
                                     "</SQLConditions>" +
-                                    "<SQLConditions Name=\"{3}\">" +
+                                    "<SQLConditions Name=\"{1}\">" +
                                     "<Conditions>" +
                                     "<Condition>" +
-                                    "<Field Name=\"AskLastTelephonyResult\" Compare=\"0\" Value=\"0\" Display=\"{3}\" />" +
+                                    "<Field Name=\"AskLastTelephonyResult\" Compare=\"0\" Value=\"0\" Display=\"{1}\" />" +
                                     "<Logic> OR </Logic>" +
                                     "</Condition>" +
                                     "<Condition>" +
-                                    "<Field Name=\"AskLastWebResult\" Compare=\"0\" Value=\"0\" Display=\"{3}\" />" +
+                                    "<Field Name=\"AskLastWebResult\" Compare=\"0\" Value=\"0\" Display=\"{1}\" />" +
                                     "</Condition>" +
                                     "</Conditions>" +
                                     "</SQLConditions>" +
-                                    "<SQLConditions Name=\"{5}\">" +
+                                    "<SQLConditions Name=\"{3}\">" +
                                     "<Conditions>" +
                                     "<Condition>" +
-                                    "<Field Name=\"AskLastTelephonyResult\" Compare=\"1\" Value=\"0\" Display=\"{3}\" />" +
+                                    "<Field Name=\"AskLastTelephonyResult\" Compare=\"1\" Value=\"0\" Display=\"{1}\" />" +
                                     "<Logic> OR </Logic>" +
                                     "</Condition>" +
                                     "<Condition>" +
-                                    "<Field Name=\"AskLastWebResult\" Compare=\"1\" Value=\"0\" Display=\"{3}\" />" +
+                                    "<Field Name=\"AskLastWebResult\" Compare=\"1\" Value=\"0\" Display=\"{1}\" />" +
                                     "</Condition>" +
                                     "</Conditions>" +
                                     "</SQLConditions>" +
                                     "</{0}>",
-                                    XmlRoot, "", "", t3, t1, t2);
+                                    XmlRoot, Translations.t("ItemSuccess"), Translations.t("ItemNeverCall"),
+                                    Translations.t("ItemNoSuccess"));
                 using (var sw = new StreamWriter(fileLocation, false, System.Text.Encoding.UTF8))
                 {
                     sw.Write(xml);
@@ -111,7 +109,7 @@ namespace ElneFen
                 var node = tempXmlDoc.DocumentElement.ChildNodes[i];
                 // Only child elements with a Name attribute become items. _library keeps the same
                 // order as the combo, so a combo index is also a _library index.
-                if (node.Attributes != null && node.Attributes[XmlItemName] != null && node.Attributes != null)
+                if (node.Attributes != null && node.Attributes[XmlItemName] != null)
                     _library.Add(new ComboBoxItem(node, node.Attributes[XmlItemName].Value));
             }
             UpdateLibrary(false);
@@ -166,8 +164,7 @@ namespace ElneFen
                                        Translations.t("TxtNew"));
             if (result.ReturnCode != DialogResult.OK || result.Text == String.Empty) 
                 return;
-            var text =result.Text;
-            _library.Add(new ComboBoxItem(null, text));
+            _library.Add(new ComboBoxItem(null, result.Text));
             // Selecting the new item fires the selection handler, which clears the builder and
             // then stops because the item's Value is null.
             UpdateLibrary(true);
@@ -244,8 +241,7 @@ namespace ElneFen
             var query = ((ComboBoxItem)cmbPredefinedExport.Items[cmbPredefinedExport.SelectedIndex]).Value;
             if (query == null)
                 return;
-            var selectedNode = (XmlNode)query;
-            SqlBuilder.FromXml(selectedNode);
+            SqlBuilder.FromXml((XmlNode)query);
         }
 
 	    void SqlBuilder_OnValuesClick(object sender, ref SqlConditionBuilder.ValuesClickEvent e)
@@ -282,13 +278,13 @@ namespace ElneFen
 
 
 	        var fields = _list.Database["AskListe"].Fields;
-	        var fieldsS = ListFactory.GetListStructure()["AskListe"].Fields;
+	        var systemFields = ListFactory.GetListStructure()["AskListe"].Fields;
             
 	        foreach (var field in fields)
 	        {
 	            // System fields are hidden unless the box is checked. AskInterview, AskTelephone
 	            // and AskEmail are always shown.
-	            if (chkDisplaySyvonixFields.Checked || !fieldsS.ContainsKey(field.Name) ||
+	            if (chkDisplaySyvonixFields.Checked || !systemFields.ContainsKey(field.Name) ||
                     (field.Name == "AskInterview" || field.Name == "AskTelephone" || field.Name == "AskEmail"))
 	            {
                     bool check = true;
