@@ -4,6 +4,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Data.OleDb;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -118,12 +119,12 @@ namespace JetOleDbStandIn
 				{
 					string type = reader.GetString(2).ToUpperInvariant();
 					bool memo = type.Contains("MEMO") || type.Contains("LONGTEXT");
-					int oleDbType = memo || type.Contains("TEXT") || type.Contains("CHAR") ? 130
-						: type.Contains("INT") || type.Contains("LONG") || type.Contains("COUNTER") ? 3
-						: type.Contains("DOUB") || type.Contains("REAL") || type.Contains("FLOA") ? 5
-						: type.Contains("BIT") || type.Contains("BOOL") || type.Contains("YESNO") ? 11
-						: type.Contains("DATE") || type.Contains("TIME") ? 7 : 130;
-					schema.Rows.Add(restrictionValues[2], reader.GetString(1), reader.GetInt64(0) + 1, oleDbType, oleDbType == 130 && !memo ? 255L : 0L);
+					OleDbType oleDbType = memo || type.Contains("TEXT") || type.Contains("CHAR") ? OleDbType.WChar
+						: type.Contains("INT") || type.Contains("LONG") || type.Contains("COUNTER") ? OleDbType.Integer
+						: type.Contains("DOUB") || type.Contains("REAL") || type.Contains("FLOA") ? OleDbType.Double
+						: type.Contains("BIT") || type.Contains("BOOL") || type.Contains("YESNO") ? OleDbType.Boolean
+						: type.Contains("DATE") || type.Contains("TIME") ? OleDbType.Date : OleDbType.WChar;
+					schema.Rows.Add(restrictionValues[2], reader.GetString(1), reader.GetInt64(0) + 1, (int)oleDbType, oleDbType == OleDbType.WChar && !memo ? 255L : 0L);
 				}
 			}
 			return schema;

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Data.OleDb;
 using System.Linq;
 
 namespace ElneFen.SyvonixDAL
@@ -68,12 +69,12 @@ namespace ElneFen.SyvonixDAL
 			{
 				long length = column["CHARACTER_MAXIMUM_LENGTH"] == DBNull.Value ? 0 : Convert.ToInt64(column["CHARACTER_MAXIMUM_LENGTH"]);
 				eFieldType type;
-				switch (Convert.ToInt32(column["DATA_TYPE"]))
+				switch ((OleDbType)Convert.ToInt32(column["DATA_TYPE"]))
 				{
-					case 2: case 3: case 17: type = eFieldType.Long; break;
-					case 4: case 5: case 6: case 131: type = eFieldType.Double; break;
-					case 11: type = eFieldType.Boolean; break;
-					case 7: type = eFieldType.DateTime; break;
+					case OleDbType.SmallInt: case OleDbType.Integer: case OleDbType.UnsignedTinyInt: type = eFieldType.Long; break;
+					case OleDbType.Single: case OleDbType.Double: case OleDbType.Currency: case OleDbType.Numeric: type = eFieldType.Double; break;
+					case OleDbType.Boolean: type = eFieldType.Boolean; break;
+					case OleDbType.Date: type = eFieldType.DateTime; break;
 					default: type = length == 0 || length > 255 ? eFieldType.Memo : eFieldType.Text; break;
 				}
 				fields.Add(new DbField((string)column["COLUMN_NAME"], type));
