@@ -308,12 +308,9 @@ namespace DesignSkinEditor.Controllers
             System.Text.RegularExpressions.Match m = reg.Match(Text);
 
             if (m.Success)
-            {
                 float.TryParse(m.Groups[1].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out nFontSize);
-                return nFontSize;
-            }
-            else
-                return nFontSize;
+
+            return nFontSize;
         }
 
         /// <summary>

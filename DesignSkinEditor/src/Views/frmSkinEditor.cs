@@ -425,12 +425,12 @@ namespace DesignSkinEditor.Views
 
         private void CleanTemporaryFiles()
         {
-            string ScriptsDirectory = Settings.GetInstance().ScriptsPath + @"\SKINS\";
+            string SkinsDirectory = Settings.GetInstance().ScriptsPath + @"\SKINS\";
 
-            if (!Directory.Exists(ScriptsDirectory))
+            if (!Directory.Exists(SkinsDirectory))
                 return;
 
-            foreach (string dir in Directory.GetDirectories(ScriptsDirectory))
+            foreach (string dir in Directory.GetDirectories(SkinsDirectory))
             {
                 string skinDirectory = Path.GetFileName(dir);
 
